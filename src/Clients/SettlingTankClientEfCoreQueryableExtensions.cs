@@ -1,0 +1,19 @@
+using Microsoft.EntityFrameworkCore;
+using System.Linq;
+namespace Zalvotia.Ics.SettlingTank.Clients;
+
+public static class SettlingTankClientEfCoreQueryableExtensions
+{
+    /// <summary>
+    /// Both branches return the query unchanged, so the flag has no effect on what is loaded.
+    /// </summary>
+    public static IQueryable<SettlingTankClient> IncludeDetails(this IQueryable<SettlingTankClient> queryable, bool include = true)
+    {
+        if (!include)
+        {
+            return queryable;
+        }
+
+        return queryable;
+    }
+}
