@@ -25,15 +25,13 @@ public class SettlingTankClientLocalEventHandler : ILocalEventHandler<EntityChan
     }
 
     /// <summary>
-    /// Updates the device cache, then rejects the change if another device in any tenant already
-    /// has the same code.
+    /// Rejects the change if another device in any tenant already has the same code, then updates
+    /// the device cache.
     /// </summary>
     public async Task HandleEventAsync(EntityChangedEventData<SettlingTankClient> eventData)
     {
         var entity = eventData.Entity;
 
-        //缓存
-        await _repository.SetCacheAsync(entity);
         //全局-取消数据过滤
         using (_dataFilter.Disable<IMultiTenant>())
         {
@@ -43,8 +41,6 @@ public class SettlingTankClientLocalEventHandler : ILocalEventHandler<EntityChan
             var anyEntity = await _repository.AsyncExecuter
                 .CountAsync(queryable.Where(x => x.Code == entity.Code && x.Id != entity.Id));
 
-            // The cache has already been written before this check, so a rejected duplicate can
-            // still leave its entry cached under that code.
             if (anyEntity > 0)
             {
                 //抛出异常
@@ -57,5 +53,8 @@ public class SettlingTankClientLocalEventHandler : ILocalEventHandler<EntityChan
                
             }
         }
+
+        //缓存
+        await _repository.SetCacheAsync(entity);
     }
 }

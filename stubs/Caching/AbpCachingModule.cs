@@ -1,0 +1,15 @@
+// Stand-in for Volo.Abp.Caching, which NuGet does not serve here.
+using Microsoft.Extensions.DependencyInjection;
+using Volo.Abp.Modularity;
+
+namespace Volo.Abp.Caching;
+
+public class AbpCachingModule : AbpModule
+{
+    public override void ConfigureServices(ServiceConfigurationContext context)
+    {
+        context.Services.AddDistributedMemoryCache();
+        context.Services.AddSingleton(typeof(IDistributedCache<>), typeof(DistributedCache<>));
+        context.Services.AddSingleton(typeof(IDistributedCache<,>), typeof(DistributedCache<,>));
+    }
+}

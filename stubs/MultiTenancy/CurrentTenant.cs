@@ -1,0 +1,21 @@
+// Stand-in for Volo.Abp.MultiTenancy, which NuGet does not serve here.
+using Volo.Abp.DependencyInjection;
+
+namespace Volo.Abp.MultiTenancy;
+
+/// <summary>
+/// A change holds in the tasks started under it, even after the using block that made it ends.
+/// </summary>
+public class CurrentTenant : ICurrentTenant, ISingletonDependency
+{
+    private readonly AsyncLocal<Guid?> _id = new();
+
+    public Guid? Id => _id.Value;
+
+    public IDisposable Change(Guid? id)
+    {
+        var previous = _id.Value;
+        _id.Value = id;
+        return new DisposeAction(() => _id.Value = previous);
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for Volo.Abp.MultiTenancy, which NuGet does not serve here.
+namespace Volo.Abp.MultiTenancy;
+
+public interface IMultiTenant
+{
+    Guid? TenantId { get; }
+}
