@@ -25,6 +25,9 @@ public class ClientTests : IClassFixture<SettlingTankFixture>
         Assert.Equal(device.Id, (await GetDeviceAsync(TenantB, "D-1")).Id);
         Assert.Equal(device.Id, (await GetDeviceAsync(null, "D-1")).Id);
         Assert.Null(await GetDeviceAsync(TenantB, "D-unknown"));
+
+        await DeleteAsync(TenantA, device);
+        Assert.Null(await GetDeviceAsync(TenantA, "D-1"));
     }
 
     [Fact]
@@ -85,12 +88,24 @@ public class ClientTests : IClassFixture<SettlingTankFixture>
         });
 
         Assert.Equal(TenantB, (await GetAlarmSettingAsync(TenantA, setting.Id)).TenantId);
+
+        await DeleteAsync(TenantB, setting);
+        await Assert.ThrowsAsync<EntityNotFoundException>(() => GetAlarmSettingAsync(TenantA, setting.Id));
     }
 
     private Task<SettlingTankClient> SaveDeviceAsync(Guid tenantId, string code)
     {
         var device = new SettlingTankClient(Guid.NewGuid()) { Code = code, TenantId = tenantId };
         return _fixture.InScopeAsync(tenantId, (ISettlingTankClientRepository r) => r.InsertAsync(device, autoSave: true));
+    }
+
+    private Task<int> DeleteAsync(Guid tenantId, object entity)
+    {
+        return _fixture.InScopeAsync(tenantId, (SettlingTankDbContext c) =>
+        {
+            c.Remove(entity);
+            return c.SaveChangesAsync();
+        });
     }
 
     private Task<SettlingTankClient> GetDeviceAsync(Guid? tenantId, string code)

@@ -12,4 +12,6 @@ public interface ISettlingTankClientRepository : IRepository<SettlingTankClient,
     Task<SettlingTankClient> GetCacheAsync(string deviceNo);
 
     Task SetCacheAsync(SettlingTankClient entity);
+
+    Task RemoveCacheAsync(SettlingTankClient entity);
 }

@@ -27,16 +27,16 @@ public class SettlingTankClientAlarmSettingRepository :
     /// Cached by id in the host scope and loaded across all tenants, matching what the alarm
     /// setting event handler writes.
     /// </summary>
-    public Task<SettlingTankClientAlarmSetting> GetCacheAsync(Guid id)
+    public async Task<SettlingTankClientAlarmSetting> GetCacheAsync(Guid id)
     {
         // Tenant change must wrap the cache call so the key lookup matches the host-level entry.
         using var _ = CurrentTenant.Change(null);
-        return _clientCache.GetOrAddAsync(id, () =>
+        return await _clientCache.GetOrAddAsync(id, async () =>
         {
             using (DataFilter.Disable<IMultiTenant>())
             {
                 // GetAsync throws when the id is missing, so nothing is cached for an unknown id.
-                return GetAsync(id);
+                return await GetAsync(id);
             }
         });
     }

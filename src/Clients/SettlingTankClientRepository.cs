@@ -53,4 +53,9 @@ public class SettlingTankClientRepository :
             entity
         );
     }
+
+    public virtual async Task RemoveCacheAsync(SettlingTankClient entity)
+    {
+        await _clientCache.RemoveAsync(entity.Code);
+    }
 }

@@ -5,9 +5,6 @@ using Volo.Abp.MultiTenancy;
 
 namespace Volo.Abp.Caching;
 
-/// <summary>
-/// Stores items as JSON in Microsoft's IDistributedCache, so a read returns a copy.
-/// </summary>
 public class DistributedCache<TCacheItem, TCacheKey> : IDistributedCache<TCacheItem, TCacheKey>
     where TCacheItem : class
 {
@@ -41,6 +38,11 @@ public class DistributedCache<TCacheItem, TCacheKey> : IDistributedCache<TCacheI
     public Task SetAsync(TCacheKey key, TCacheItem value)
     {
         return _cache.SetAsync(NormalizeKey(key), JsonSerializer.SerializeToUtf8Bytes(value));
+    }
+
+    public Task RemoveAsync(TCacheKey key)
+    {
+        return _cache.RemoveAsync(NormalizeKey(key));
     }
 
     private string NormalizeKey(TCacheKey key)

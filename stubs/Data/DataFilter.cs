@@ -4,9 +4,6 @@ using Volo.Abp.DependencyInjection;
 
 namespace Volo.Abp.Data;
 
-/// <summary>
-/// The disabled set is replaced, never mutated, so tasks started under a Disable keep it.
-/// </summary>
 public class DataFilter : IDataFilter, ISingletonDependency
 {
     private readonly AsyncLocal<ImmutableHashSet<Type>> _disabled = new();

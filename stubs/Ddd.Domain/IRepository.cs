@@ -11,7 +11,6 @@ public interface IRepository<TEntity, TKey> where TEntity : Entity<TKey>
 
     Task<IQueryable<TEntity>> GetQueryableAsync();
 
-    /// <summary>Throws EntityNotFoundException when there is no such row.</summary>
     Task<TEntity> GetAsync(TKey id);
 
     Task<TEntity> FindAsync(Expression<Func<TEntity, bool>> predicate);

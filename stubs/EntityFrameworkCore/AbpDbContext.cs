@@ -11,8 +11,8 @@ using Volo.Abp.MultiTenancy;
 namespace Volo.Abp.EntityFrameworkCore;
 
 /// <summary>
-/// Filters IMultiTenant entities by the current tenant; a save publishes an EntityChangedEventData
-/// for each changed entity to the local event handlers, inside its transaction.
+/// A save publishes an EntityChangedEventData (EntityDeletedEventData if deleted) for each changed
+/// entity to the local event handlers, inside its transaction.
 /// </summary>
 public abstract class AbpDbContext<TDbContext> : DbContext, IEfCoreDbContext
     where TDbContext : DbContext
@@ -46,25 +46,23 @@ public abstract class AbpDbContext<TDbContext> : DbContext, IEfCoreDbContext
         modelBuilder.Entity<TEntity>().HasQueryFilter(e => !IsMultiTenantFilterEnabled || e.TenantId == CurrentTenantId);
     }
 
-    /// <summary>
-    /// A handler that throws rolls the save back, and its exception reaches the caller.
-    /// </summary>
     public override async Task<int> SaveChangesAsync(bool acceptAllChangesOnSuccess,
         CancellationToken cancellationToken = default)
     {
         var changedEntities = ChangeTracker.Entries()
             .Where(e => e.State is EntityState.Added or EntityState.Modified or EntityState.Deleted)
-            .Select(e => e.Entity)
+            .Select(e => (e.Entity, Deleted: e.State == EntityState.Deleted))
             .ToList();
         await using var transaction = Database.CurrentTransaction == null
             ? await Database.BeginTransactionAsync(cancellationToken)
             : null;
         var result = await base.SaveChangesAsync(false, cancellationToken);
-        foreach (var entity in changedEntities)
+        foreach (var (entity, deleted) in changedEntities)
         {
             var eventType = typeof(EntityChangedEventData<>).MakeGenericType(entity.GetType());
             var handlerType = typeof(ILocalEventHandler<>).MakeGenericType(eventType);
-            var eventData = Activator.CreateInstance(eventType, entity);
+            var eventData = Activator.CreateInstance(
+                deleted ? typeof(EntityDeletedEventData<>).MakeGenericType(entity.GetType()) : eventType, entity);
             foreach (var handler in _serviceProvider.GetServices(handlerType))
             {
                 await (Task)handlerType.GetMethod(nameof(ILocalEventHandler<object>.HandleEventAsync))!

@@ -1,7 +1,6 @@
 // Stand-in for Volo.Abp.EntityFrameworkCore, which NuGet does not serve here.
 namespace Volo.Abp.EntityFrameworkCore;
 
-/// <summary>The host sets the EF Core provider here.</summary>
 public class AbpDbContextOptions
 {
     internal Action<AbpDbContextConfigurationContext> ConfigureAction { get; private set; }

@@ -9,9 +9,6 @@ namespace Microsoft.Extensions.DependencyInjection;
 
 public static class AbpEfCoreServiceCollectionExtensions
 {
-    /// <summary>
-    /// One DbContext a DI scope, also served as its IEfCoreDbContext interfaces.
-    /// </summary>
     public static IServiceCollection AddAbpDbContext<TDbContext>(this IServiceCollection services,
         Action<AbpDbContextRegistrationOptions> optionsBuilder)
         where TDbContext : AbpDbContext<TDbContext>

@@ -3,9 +3,6 @@ using Volo.Abp.DependencyInjection;
 
 namespace Volo.Abp.MultiTenancy;
 
-/// <summary>
-/// A change holds in the tasks started under it, even after the using block that made it ends.
-/// </summary>
 public class CurrentTenant : ICurrentTenant, ISingletonDependency
 {
     private readonly AsyncLocal<Guid?> _id = new();

@@ -5,6 +5,5 @@ public interface ICurrentTenant
 {
     Guid? Id { get; }
 
-    /// <summary>Null is the host; the change lasts until the result is disposed.</summary>
     IDisposable Change(Guid? id);
 }

@@ -10,7 +10,8 @@ using Volo.Abp.MultiTenancy;
 namespace Zalvotia.Ics.SettlingTank.Application.LocalEventHandlers;
 
 /// <summary>
-/// Refreshes the alarm setting cache whenever an alarm setting entity changes, keyed by entity id.
+/// Refreshes the alarm setting cache whenever an alarm setting entity changes, keyed by entity id,
+/// and drops the entry of a deleted one.
 /// </summary>
 public class SettlingTankClientAlarmSettingLocalEventHandler : ILocalEventHandler<EntityChangedEventData<SettlingTankClientAlarmSetting>>, ITransientDependency
 {
@@ -33,7 +34,14 @@ public class SettlingTankClientAlarmSettingLocalEventHandler : ILocalEventHandle
         // entry that GetCacheAsync reads.
         using (_currentTenant.Change(null))
         {
-            await _cache.SetAsync(entity.Id, entity);
+            if (eventData is EntityDeletedEventData<SettlingTankClientAlarmSetting>)
+            {
+                await _cache.RemoveAsync(entity.Id);
+            }
+            else
+            {
+                await _cache.SetAsync(entity.Id, entity);
+            }
         }
     }
 }

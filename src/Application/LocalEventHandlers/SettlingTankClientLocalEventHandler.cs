@@ -26,7 +26,7 @@ public class SettlingTankClientLocalEventHandler : ILocalEventHandler<EntityChan
 
     /// <summary>
     /// Rejects the change if another device in any tenant already has the same code, then updates
-    /// the device cache.
+    /// the device cache, or drops the device's entry when it is deleted.
     /// </summary>
     public async Task HandleEventAsync(EntityChangedEventData<SettlingTankClient> eventData)
     {
@@ -55,6 +55,13 @@ public class SettlingTankClientLocalEventHandler : ILocalEventHandler<EntityChan
         }
 
         //缓存
-        await _repository.SetCacheAsync(entity);
+        if (eventData is EntityDeletedEventData<SettlingTankClient>)
+        {
+            await _repository.RemoveCacheAsync(entity);
+        }
+        else
+        {
+            await _repository.SetCacheAsync(entity);
+        }
     }
 }

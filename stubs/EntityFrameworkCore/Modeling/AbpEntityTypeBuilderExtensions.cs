@@ -7,9 +7,6 @@ namespace Volo.Abp.EntityFrameworkCore.Modeling;
 
 public static class AbpEntityTypeBuilderExtensions
 {
-    /// <summary>
-    /// Maps the TenantId column of IMultiTenant entities.
-    /// </summary>
     public static void ConfigureByConvention(this EntityTypeBuilder b)
     {
         if (typeof(IMultiTenant).IsAssignableFrom(b.Metadata.ClrType))
