@@ -15,12 +15,12 @@ namespace Zalvotia.Ics.SettlingTank.Clients;
 public class SettlingTankClientAlarmSettingRepository :
     EfCoreRepository<SettlingTankDbContext, SettlingTankClientAlarmSetting, Guid>, ISettlingTankClientAlarmSettingRepository
 {
-    private readonly IDistributedCache<SettlingTankClientAlarmSetting, Guid> _clientCache;
+    private readonly IDistributedCache<SettlingTankClientAlarmSetting, Guid> _alarmSettingCache;
     public SettlingTankClientAlarmSettingRepository(IDbContextProvider<SettlingTankDbContext> dbContextProvider,
-        IDistributedCache<SettlingTankClientAlarmSetting, Guid> clientCache)
+        IDistributedCache<SettlingTankClientAlarmSetting, Guid> alarmSettingCache)
         : base(dbContextProvider)
     {
-        _clientCache = clientCache;
+        _alarmSettingCache = alarmSettingCache;
     }
 
     /// <summary>
@@ -31,7 +31,7 @@ public class SettlingTankClientAlarmSettingRepository :
     {
         // Tenant change must wrap the cache call so the key lookup matches the host-level entry.
         using var _ = CurrentTenant.Change(null);
-        return await _clientCache.GetOrAddAsync(id, async () =>
+        return await _alarmSettingCache.GetOrAddAsync(id, async () =>
         {
             using (DataFilter.Disable<IMultiTenant>())
             {
